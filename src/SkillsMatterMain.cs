@@ -52,9 +52,8 @@ namespace SkillsMatter
             }
             catch (Exception e)
             {
-                // Only the inner exception's message is logged. Without an inner exception the
-                // line is just "ERROR:".
-                string msg2 = e.InnerException?.Message;
+                // The inner exception's message is logged, or without one the exception's own.
+                string msg2 = e.InnerException?.Message ?? e.Message;
                 Debug.Print("ERROR:" + msg2);
             }
             

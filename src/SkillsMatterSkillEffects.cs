@@ -29,12 +29,13 @@ namespace SkillsMatter
                 if (instructionsList[i].opcode != OpCodes.Ldstr)
                     continue;
                 string pattern = (string)instructionsList[i].operand;
-                // Without a "}" this is -1, so the key starts at the beginning of the string.
+                // Without a "}" before "{a0}" this is -1, so the key starts at the beginning of the string.
                 int indexStart = pattern.IndexOf("}");
                 int indexEnd = pattern.IndexOf("{a0}");
                 // Only description strings containing "{a0}" are treated as effect definitions.
                 if (indexEnd < 0)
                     continue;
+                if (indexStart > indexEnd) indexStart = -1;
                 while (!Char.IsLetter(pattern[indexEnd])) indexEnd--;
                 //find pattern
                 pattern = pattern.Substring(indexStart+1, indexEnd - indexStart);

@@ -6,7 +6,7 @@ using Xunit;
 
 public class SkillsMatterTests
 {
-    static readonly float[] Defaults = { 0.07f, 0.15f, 0.2f };
+    static readonly float[] Defaults = { 0.07f, 0.15f, 0.2f, 0.1f };
 
     static float[] Values() => new DefaultSkillEffects().Effects.Select(effect => effect.Value).ToArray();
 
@@ -28,8 +28,9 @@ public class SkillsMatterTests
     {
         Load("<Effect><Key>Riding speed</Key><Value>0.5</Value></Effect>"
             + "<Effect><Key>Two handed weapon damage</Key><Value>0.9</Value><Value>0.9</Value></Effect>"
-            + "<Effect><Key>No such effect</Key><Value>0.3</Value></Effect>");
-        Assert.Equal(new[] { 0.07f, 0.15f, 0.5f }, Values());
+            + "<Effect><Key>No such effect</Key><Value>0.3</Value></Effect>"
+            + "<Effect><Key>Throwing damage</Key><Value>0.4</Value></Effect>");
+        Assert.Equal(new[] { 0.07f, 0.15f, 0.5f, 0.4f }, Values());
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the game's TaleWorlds.CampaignSystem assembly: three skill effects, each set up from its description and value.
+// Stand-in for the game's TaleWorlds.CampaignSystem assembly: four skill effects (one without an id), each set up from its description and value.
 using System.Collections.Generic;
 
 namespace TaleWorlds.CampaignSystem
@@ -17,6 +17,7 @@ namespace TaleWorlds.CampaignSystem
             Effects.Add(("{=OneHandedSpeed}One handed weapon speed: +{a0}%", 0.07f));
             Effects.Add(("{=TwoHandedDamage}Two handed weapon damage: +{a0}%", 0.15f));
             Effects.Add(("{=RidingSpeed}Riding speed: +{a0}%", 0.2f));
+            Effects.Add(("Throwing damage: +{a0}%", 0.1f));
         }
     }
 }

@@ -53,8 +53,7 @@ namespace SkillsMatter
             catch (Exception e)
             {
                 // The inner exception's message is logged, or without one the exception's own.
-                string msg2 = e.InnerException?.Message ?? e.Message;
-                Debug.Print("ERROR:" + msg2);
+                Debug.Print("ERROR:" + (e.InnerException?.Message ?? e.Message));
             }
             
         }

@@ -1,7 +1,6 @@
 using HarmonyLib;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection.Emit;
 using TaleWorlds.CampaignSystem;
 
@@ -56,7 +55,7 @@ namespace SkillsMatter
                 }
             }
 
-            return instructionsList.AsEnumerable<CodeInstruction>();
+            return instructionsList;
         }
 
 
